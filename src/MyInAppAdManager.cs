@@ -1,0 +1,113 @@
+using UnityEngine;
+using System.Collections;
+
+public class MyInAppAdManager : MonoBehaviour {
+	
+	public GameObject LblAdOrder_Prefab;
+	public GameObject lbl_verifyInternet;
+	public GameObject lbl_loading;
+	public GameObject BackButton;
+	
+	void Awake () {
+		if(BackButton != null){
+			UIEventListener.Get(BackButton).onClick = BackButtonOnClick;
+		}
+	}
+	
+	void OnEnable () 
+	{	
+		DestroyInAppAdButtons();
+		
+		if(IsThereInternetConnection()){
+			lbl_verifyInternet.SetActive(false);
+			lbl_loading.SetActive(true);
+			StartCoroutine(loadAdsNew());
+		}
+		else{
+			lbl_verifyInternet.SetActive(true);
+			lbl_loading.SetActive(false);
+		}
+	}
+	
+	void OnApplicationPause(bool pause){
+		if (!pause)
+			OnEnable();
+	}
+	
+	private void DestroyInAppAdButtons(){
+		
+		GameObject GridAdOrder = GameObject.Find("/UI Root/Camera/InAppAdScreen/Scrollview/Grid");
+		while(GridAdOrder.transform.childCount > 0){
+			NGUITools.Destroy(GridAdOrder.transform.GetChild(0).gameObject);
+		}
+		GridAdOrder.GetComponent<UIGrid>().Reposition();
+	}
+	
+	private void BackButtonOnClick (GameObject receivedObj) {
+		GameObject.Find("SoundManager").GetComponent<MySoundManager>().PlaySoundClick();
+		GameObject.Find("GameManager").GetComponent<MyScreensLoader>().GoBack();
+	}
+	
+	IEnumerator loadAdsNew () {
+		WWWForm form = new WWWForm(); //here you create a new form connection
+		form.AddField( "platform", MyGameConstants.IN_APP_AD_PLATFORM );
+		form.AddField( "language", Localization.language);
+		WWW InAppAdData = new WWW(MyGameConstants.IN_APP_AD_URL, form);
+		yield return InAppAdData;
+		lbl_loading.SetActive(false);
+		
+		if(InAppAdData.error != null)
+		{
+			Debug.Log(InAppAdData.error);
+			lbl_verifyInternet.SetActive(true);
+		}
+		else
+		{
+			showAd(InAppAdData.text);
+		}
+	}
+	
+	void showAd(string adString){
+		GameObject GridAdOrder = GameObject.Find("/UI Root/Camera/InAppAdScreen/Scrollview/Grid");
+		
+		
+		string[] adOrdersSplitted = adString.Split('|');
+		
+		int countAdOrder = adOrdersSplitted.Length/4;
+		GameObject adManagerObj;
+		MyInAppAdButtonManager adManagerVariable;
+		for(int i=0; i<countAdOrder; i++){
+			adManagerObj = NGUITools.AddChild(GridAdOrder, LblAdOrder_Prefab) as GameObject;
+			adManagerObj.name = (MyGameConstants.PREFIX_IP_APP_AD_ID + i).ToString(); // I name GO with a prefix + order number, so I can identify later
+			
+			adManagerVariable = adManagerObj.GetComponent<MyInAppAdButtonManager>();
+			adManagerVariable.appOrder 				= (i+1).ToString();
+			
+			adManagerVariable.appName 				= adOrdersSplitted[4*i];
+			adManagerVariable.appDescription		= adOrdersSplitted[4*i + 1].Replace("<br>","\n");
+			adManagerVariable.appIcon 				= adOrdersSplitted[4*i + 2];
+			adManagerVariable.appURL 				= adOrdersSplitted[4*i + 3];
+			
+			
+			
+			UIEventListener.Get(adManagerObj).onClick = AdButtonOnClick;
+		}
+		GridAdOrder.GetComponent<UIGrid>().Reposition();
+		
+		GameObject ScrollBar = GameObject.Find("/UI Root/Camera/InAppAdScreen/Scrollview");
+		ScrollBar.GetComponent<UIScrollBar>().value = 0;
+	}
+	
+	private void AdButtonOnClick (GameObject ReceivedGO) {
+		GameObject.Find("SoundManager").GetComponent<MySoundManager>().PlaySoundClick();
+		Application.OpenURL(ReceivedGO.GetComponent<MyInAppAdButtonManager>().appURL);
+	}
+	
+	private bool IsThereInternetConnection(){
+		if (Application.internetReachability != NetworkReachability.NotReachable){
+			// If any connection is available
+			return true;
+		}
+		return false;
+	}
+}
