@@ -167,7 +167,8 @@ public class MyPlayScreenManager : MonoBehaviour {
 		int stage = MyPlayerPrefsManager.loadStageToPlay();
 		int level = MyPlayerPrefsManager.loadLevelToPlay();
 
-		//Refreshes Category, Stage and Level labels
+		//Refreshes Coin, Category, Stage and Level labels
+		RefreshCoinText();
 		RefreshCategoryText();
 		RefreshLevelText();
 

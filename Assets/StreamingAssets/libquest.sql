@@ -1,0 +1,6 @@
+CREATE TABLE QUESTION (category INTEGER, stage INTEGER, level INTEGER, clue1 TEXT, clue2 TEXT, clue3 TEXT, clue4 TEXT, clue5 TEXT, answer TEXT, options TEXT);
+INSERT INTO QUESTION VALUES (1, 1, 1, 'Es una estrella', 'Sale cada mañana por el este', 'Nos da luz y calor', 'Los planetas giran a su alrededor', 'Mirarlo de frente daña los ojos', 'SOL', 'AIHZVPZSMOLS');
+INSERT INTO QUESTION VALUES (1, 1, 2, 'Es un animal doméstico', 'Ladra cuando llega alguien', 'Mueve la cola cuando está contento', 'Dicen que es el mejor amigo del hombre', 'Le gusta roer huesos', 'PERRO', 'RIOGAPFNOFRE');
+INSERT INTO QUESTION VALUES (1, 1, 3, 'Está en París', 'Es de hierro', 'Mide unos trescientos metros', 'Se construyó para una exposición universal', 'Es el monumento más visitado de Francia', 'TORRE EIFFEL', 'JLFEGFOLETETRFRI');
+INSERT INTO QUESTION VALUES (1, 2, 1, 'Gira alrededor de la Tierra', 'Tiene fases', 'Brilla de noche', 'Un astronauta la pisó en 1969', 'Mueve las mareas', 'LUNA', 'LAMLUCAJNUVV');
+INSERT INTO QUESTION VALUES (1, 2, 2, 'Aparece después de la lluvia', 'Tiene siete colores', 'Necesita el sol a tu espalda', 'Tiene forma de curva', 'Dicen que al final hay un tesoro', 'ARCO IRIS', 'OCNIRAMSATRI');

@@ -1,0 +1,6 @@
+public enum MyHintEnum
+{
+	HINT_SOLVE_QUESTION,
+	HINT_SHOW_LETTER,
+	HINT_REMOVE_LETTER
+}
