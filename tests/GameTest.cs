@@ -22,6 +22,7 @@ public abstract class GameTest : IDisposable
 	{
 		// the game reaches its web server through the proxy setting, as in the README's start
 		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
+		AppDomain.CurrentDomain.ProcessExit += (sender, e) => StopAdServer();
 	}
 
 	protected GameTest()
@@ -52,6 +53,25 @@ public abstract class GameTest : IDisposable
 		Start();
 	}
 
+	// Starts the game and opens stage `stage` at `level`, as the stage chooser does.
+	protected static void OpenLevel(int stage, int level)
+	{
+		Start();
+		MyDatabaseManager.SaveLastPlayLevelToDB(1, stage, level);
+		Tap("PlayButton", (5000 + stage).ToString());
+	}
+
+	// Saves a level of category 1 as solved, or its stage when level is 0, through MyQuestionManager.
+	protected static void SaveSolved(int stage, int level)
+	{
+		MyQuestionManager question = new GameObject("SolvedLevel").AddComponent<MyQuestionManager>();
+		question.category = 1;
+		question.stage = stage;
+		question.level = level;
+		if (level > 0) question.SaveNewSolvedLevelToDB();
+		else question.SaveNewSolvedStageToDB();
+	}
+
 	protected static void Tap(params string[] names)
 	{
 		foreach (string name in names)
@@ -62,9 +82,10 @@ public abstract class GameTest : IDisposable
 	}
 
 	protected static string Screen => Display.Print();
+	protected static int Coins => MyPlayerPrefsManager.loadCoin();
 	protected static bool IsOpen(string screen) => GameObject.Find("/UI Root/Camera/" + screen) != null;
-	protected static MyQuestionManager Question => GameObject.Find("PlayScreen").GetComponent<MyQuestionManager>();
-	protected static MyPlayScreenManager Play => GameObject.Find("PlayScreen").GetComponent<MyPlayScreenManager>();
+	protected static MyQuestionManager Question => Play.GetComponent<MyQuestionManager>();
+	protected static MyPlayScreenManager Play => GameObject.Find("/UI Root/Camera").transform.Find("PlayScreen").GetComponent<MyPlayScreenManager>();
 
 	// Taps the tiles of the answer (or of `answer`, when given) into the empty slots.
 	protected static void TapAnswer(string answer = null)
@@ -100,6 +121,12 @@ public abstract class GameTest : IDisposable
 		adServer.Kill();
 		adServer.WaitForExit();
 		adServer = null;
+	}
+
+	// The tile lies on the slot.
+	protected static void AssertOn(string tile, string slot)
+	{
+		Assert.Equal(GameObject.Find(slot).transform.position.ToString(), GameObject.Find(tile).transform.position.ToString());
 	}
 
 	private static int FreePort()
