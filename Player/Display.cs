@@ -7,7 +7,7 @@ using UnityEngine;
 
 public static class Display
 {
-	// Each open screen or dialog box: its visible labels row by row, top to bottom, and each tappable object's name in brackets.
+	// Each open screen or dialog box: its visible labels and images row by row, top to bottom, and each tappable object's name in brackets.
 	public static string Print()
 	{
 		var screen = new StringBuilder();
@@ -21,10 +21,12 @@ public static class Display
 			foreach (GameObject go in Host.Tree(part.gameObject).Where(Visible))
 			{
 				UILabel label = go.GetComponent<UILabel>();
+				UITexture image = go.GetComponent<UITexture>();
 				GameObject tappable = Tappable(go) ? go : go.transform.parent != null && Tappable(go.transform.parent.gameObject) ? go.transform.parent.gameObject : null;
 				string text;
 				if (label != null && label.text.Length > 0) text = label.text + (tappable != null && named.Add(tappable) ? "[" + tappable.name + "]" : "");
 				else if (tappable == go && !HasText(go)) text = "[" + go.name + "]";
+				else if (image != null && image.mainTexture != null) text = "<" + System.IO.Path.GetFileName(image.mainTexture.name) + ">";
 				else continue;
 				Vector3 p = go.transform.position;
 				items[((float)Math.Round(p.x), (float)Math.Round(p.y))] = text;

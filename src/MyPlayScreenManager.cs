@@ -380,12 +380,14 @@ public class MyPlayScreenManager : MonoBehaviour {
 			yield return new WaitForSeconds(moveSpeed / (3f) + plusAlfaWaitTime);
 		}
 
+		// Clicks are enabled first: VerifyAnswer skips its check while they are blocked, and the
+		// solve sequence blocks them again until it ends.
+		clickDisabled = false;
 		//because hint show letter can solve the question, so need to verify it in this point of time after initialize all option states.
 		VerifyAnswer();
 		// If the answer was already solved through hints, the solve sequence runs again and opens
 		// the end-level dialog.
 		if(QuestionManager.SolvedQuestion) StartCoroutine(startExecuteHintSolveQuestion());
-		clickDisabled = false;
 	}
 
 	IEnumerator destroyAnswerFrame(){

@@ -25,6 +25,18 @@ public class HintTests : GameTest
 	}
 
 	[Fact]
+	public void AnAnswerCompletedByShownLettersEndsTheLevelAgainWhenItIsLoaded()
+	{
+		OpenLevel(1, 1);
+		Tap("ShowLetterHintButton", "OkButton", "ShowLetterHintButton", "OkButton", "ShowLetterHintButton", "OkButton");
+		Assert.True(IsOpen("EndLevelDialogBox"));
+
+		Restart();
+		Tap("PlayButton", "5001");
+		Assert.True(IsOpen("EndLevelDialogBox"));
+	}
+
+	[Fact]
 	public void ShowLetterOnAFullAnswerSendsAWrongLetterBackFirst()
 	{
 		OpenLevel(1, 1);

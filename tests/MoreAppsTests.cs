@@ -16,9 +16,8 @@ public class MoreAppsTests : GameTest
 		Host.Run(2f);
 		string screen = Screen;
 		Assert.DoesNotContain("Cargando...", screen);
-		Assert.Contains("1[7000]  Sopa de Letras  Encuentra las palabras escondidas.\nCientos de tableros.", screen);
-		Assert.Contains("2[7001]  Cuatro Fotos", screen);
-		Assert.NotNull(GameObject.Find("7000").GetComponentInChildren<UITexture>().mainTexture);
+		Assert.Contains("1[7000]  <sopa.png>  Sopa de Letras  Encuentra las palabras escondidas.\nCientos de tableros.", screen);
+		Assert.Contains("2[7001]  <fotos.png>  Cuatro Fotos", screen);
 
 		Tap("7001");
 		Assert.Contains("(open URL) http://example.com/apps/cuatro-fotos", output.ToString());
