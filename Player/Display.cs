@@ -7,7 +7,7 @@ using UnityEngine;
 
 public static class Display
 {
-	// Each open screen or dialog box: its visible labels and images row by row, top to bottom, and each tappable object's name in brackets.
+	// Each open screen or dialog box: its visible labels and images (<name>) row by row, top to bottom, and each tappable object's name in brackets.
 	public static string Print()
 	{
 		var screen = new StringBuilder();
@@ -22,11 +22,13 @@ public static class Display
 			{
 				UILabel label = go.GetComponent<UILabel>();
 				UITexture image = go.GetComponent<UITexture>();
+				UISprite sprite = go.GetComponent<UISprite>();
 				GameObject tappable = Tappable(go) ? go : go.transform.parent != null && Tappable(go.transform.parent.gameObject) ? go.transform.parent.gameObject : null;
 				string text;
 				if (label != null && label.text.Length > 0) text = label.text + (tappable != null && named.Add(tappable) ? "[" + tappable.name + "]" : "");
 				else if (tappable == go && !HasText(go)) text = "[" + go.name + "]";
 				else if (image != null && image.mainTexture != null) text = "<" + System.IO.Path.GetFileName(image.mainTexture.name) + ">";
+				else if (sprite != null && sprite.enabled) text = "<" + go.name + ">";
 				else continue;
 				Vector3 p = go.transform.position;
 				items[((float)Math.Round(p.x), (float)Math.Round(p.y))] = text;
