@@ -48,6 +48,9 @@ public static class Scene
 		MyQuestionManager question = play.QuestionManager;
 		BuildInAppAdScreen(camera);
 
+		// the coin shop lies under the messages that it opens
+		videoAd.WatchVideoButton = Button(Dialog(camera, "CoinShopDialogBox"), "WatchVideoButton", 0, 0);
+
 		MyHintDialogBoxManager hint = Dialog(camera, "HintDialogBox").AddComponent<MyHintDialogBoxManager>();
 		hint.SolveHintIcon = Child(hint.gameObject, "SolveHintIcon", -100, 100).AddComponent<UISprite>();
 		hint.ShowLetterHintIcon = Child(hint.gameObject, "ShowLetterHintIcon", -100, 100).AddComponent<UISprite>();
@@ -68,8 +71,6 @@ public static class Scene
 		play.EndStageDialogBox = endStage.gameObject;
 		play.EndCategoryDialogBox = endCategory.gameObject;
 		play.EndGameDialogBox = endGame.gameObject;
-
-		videoAd.WatchVideoButton = Button(Dialog(camera, "CoinShopDialogBox"), "WatchVideoButton", 0, 0);
 
 		foreach (GameObject root in Host.roots.ToArray()) root.SetActive(true);
 	}
