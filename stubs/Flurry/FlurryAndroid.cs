@@ -2,7 +2,7 @@
 using System;
 using System.Collections.Generic;
 
-public enum FlurryAdPlacement { BANNER_TOP, BANNER_BOTTOM, INTERSTITIAL_FULL }
+public enum FlurryAdPlacement { BANNER_BOTTOM, INTERSTITIAL_FULL }
 
 public static class FlurryAndroidManager
 {

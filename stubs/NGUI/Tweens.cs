@@ -3,8 +3,8 @@ using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-	public enum Method { Linear, EaseIn, EaseOut, EaseInOut, BounceIn, BounceOut }
-	public enum Style { Once, Loop, PingPong }
+	public enum Method { Linear, BounceIn, BounceOut }
+	public enum Style { Once }
 
 	public Method method;
 	public Style style;

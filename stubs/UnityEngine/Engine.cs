@@ -34,7 +34,6 @@ namespace UnityEngine
 	{
 		// Standard error, so that standard output is the screen.
 		public static void Log(object message) { Console.Error.WriteLine(message); }
-		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
 		public static void LogException(Exception exception) { Console.Error.WriteLine(exception); }
 	}
 
@@ -68,7 +67,7 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Set(key, value.ToString()); }
 	}
 
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{
@@ -141,7 +140,7 @@ namespace UnityEngine
 	public class Material : Object { }
 	public class AudioClip : Object { }
 
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public enum FontStyle { Normal, Bold }
 
 	public static class Resources
 	{
