@@ -46,6 +46,7 @@ public static class Scene
 
 		MyPlayScreenManager play = BuildPlayScreen(camera);
 		MyQuestionManager question = play.QuestionManager;
+		videoAd.PlayScreenManager = play;
 		BuildInAppAdScreen(camera);
 
 		// the coin shop lies under the messages that it opens

@@ -1022,7 +1022,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 		LevelLabel.text = Localization.Get("Level") + ": " + MyPlayerPrefsManager.loadStageToPlay() +"-"+ MyPlayerPrefsManager.loadLevelToPlay();
 	}
 
-	void RefreshCoinText(){
+	public void RefreshCoinText(){
 		CoinLabel.text = MyPlayerPrefsManager.loadCoin().ToString();
 	}
 

@@ -10,6 +10,7 @@ public class MyVideoAdManager : MonoBehaviour {
 	public GameObject WatchVideoButton;
 	public MyFlurryManager FlurryManager;
 	public GameObject MessageDialogBox;
+	public MyPlayScreenManager PlayScreenManager;
 
 	void Awake(){
 		UIEventListener.Get(WatchVideoButton).onClick = WatchVideoButtonOnClick;
@@ -27,6 +28,7 @@ public class MyVideoAdManager : MonoBehaviour {
 
 	public void giveCoinsForPlayingVideo(){
 		MyPlayerPrefsManager.saveCoin(MyPlayerPrefsManager.loadCoin() + MyGameConstants.COIN_WATCH_VIDEO);
+		PlayScreenManager.RefreshCoinText();
 		MyPlayerPrefsManager.saveVideoPlayTimes(VideoPlayTimesToday() + 1);
 		MyPlayerPrefsManager.saveLastVideoDateTime(Today());
 		ShowMessage(string.Format(Localization.Get("VideoCoins"), MyGameConstants.COIN_WATCH_VIDEO));

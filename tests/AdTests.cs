@@ -37,6 +37,7 @@ public class AdTests : GameTest
 		MyPlayerPrefsManager.saveCoin(0);
 		Tap("SolveHintButton", "OkButton", "OkButton", "WatchVideoButton");
 		Assert.Equal(MyGameConstants.COIN_WATCH_VIDEO, Coins);
+		Assert.Equal("30", Play.CoinLabel.text);
 		Assert.Contains("Ganas 30 monedas por ver el vídeo.", Screen);
 
 		MyPlayerPrefsManager.saveVideoPlayTimes(MyGameConstants.MAX_VIDEO_PLAY_PER_DAY);
@@ -47,6 +48,7 @@ public class AdTests : GameTest
 		MyPlayerPrefsManager.saveLastVideoDateTime(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"));
 		Tap("OkButton", "WatchVideoButton");
 		Assert.Equal(60, Coins);
+		Assert.Equal("60", Play.CoinLabel.text);
 		Assert.Equal(1, MyPlayerPrefsManager.loadVideoPlayTimes());
 
 		FlurryAndroid.fill = false;
