@@ -86,6 +86,9 @@ public class MyHintDialogBoxManager : MonoBehaviour
 	}
 	
 	private void OkButtonOnClick (GameObject go) {
+		if(clickDisabled){
+			return;
+		}
 		clickDisabled = true;
 		GameObject.Find("SoundManager").GetComponent<MySoundManager>().PlaySoundClick();
 		GameObject.Find("GameManager").GetComponent<MyScreensLoader>().GoBack();

@@ -17,6 +17,8 @@ public class MyInAppAdManager : MonoBehaviour {
 	void OnEnable () 
 	{	
 		DestroyInAppAdButtons();
+		// a load still running from before (the app resumed during it) would add its buttons too
+		StopAllCoroutines();
 		
 		if(IsThereInternetConnection()){
 			lbl_verifyInternet.SetActive(false);

@@ -125,7 +125,7 @@ public class MyQuestionManager : MonoBehaviour
 		// verifica se a pergunta foi resolvida
 		SolvedQuestion = false;
 		query = "Select * from solveQuestion where category=" + this.category + " and stage=" + this.stage + " and level=" + this.level;
-		// Reuses the same connection as the options query without closing the first reader.
+		reader.Close();
 		reader = database_manager.ExecuteQuery(query);
 		if (reader.HasRows)
 		{
@@ -220,9 +220,7 @@ public class MyQuestionManager : MonoBehaviour
 				// The saved string must hold at least optionsLength parts, each a
 				// MyOptionStatesEnum name. Otherwise Parse or the index access throws.
 				this.options_states[i] = (MyOptionStatesEnum)Enum.Parse(typeof(MyOptionStatesEnum), temp_optionsStatesArray[i]);
-				// This runs after options_texts was already filled above, so each reload appends a
-				// second copy of every letter.
-				this.options_texts.Add(optionsInString.Substring(i,1));
+				this.options_texts[i] = optionsInString.Substring(i,1);
 				this.options_answer_ids[i] = int.Parse(temp_options_answer_idsArray[i]);
 				
 				if (this.options_states[i]==MyOptionStatesEnum.HINT_SHOW_LETTER)

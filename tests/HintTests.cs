@@ -13,7 +13,10 @@ public class HintTests : GameTest
 		Assert.False(hint.SolveHintIcon.enabled || hint.RemoveLetterHintIcon.enabled);
 		Assert.Contains("Mostrar una letra", Screen);
 
-		Tap("OkButton");
+		// OK tapped twice before the dialog box is gone: one hint, one charge, the play screen stays
+		UIEventListener.Get(hint.OkButton).onClick(hint.OkButton);
+		UIEventListener.Get(hint.OkButton).onClick(hint.OkButton);
+		Host.Run(2f);
 		Assert.Equal(800, Coins);
 		Assert.Contains("  800\n", Screen);
 		AssertOn("2007", "1000");
@@ -21,6 +24,7 @@ public class HintTests : GameTest
 		Restart();
 		Tap("PlayButton", "5001");
 		Assert.Equal("S", Question.optionsInAnswer_Texts[0]);
+		Assert.Equal(Question.optionsLength, Question.options_texts.Count);
 		AssertOn("2007", "1000");
 	}
 
@@ -85,8 +89,16 @@ public class HintTests : GameTest
 		Assert.Equal(new[] { "S", "O", "L" }, Question.optionsInAnswer_Texts);
 		Assert.Equal(1000 - 300 + 45, Coins);
 
+		// while the solve is replayed, a hint can't be asked for
 		Restart();
-		Tap("PlayButton", "5001");
+		Tap("PlayButton");
+		Assert.True(Display.Tap("5001"));
+		Host.Run(1.5f);
+		Assert.True(GameObject.Find("GameManager").GetComponent<MyScreensLoader>().IsBusyCurrentScreenByScreen);
+		Assert.True(Display.Tap("ShowLetterHintButton"));
+		Host.Run(0.1f);
+		Assert.False(IsOpen("HintDialogBox"));
+		Host.Run(2f);
 		Assert.True(IsOpen("EndLevelDialogBox"));
 		Assert.Equal(745, Coins);
 	}

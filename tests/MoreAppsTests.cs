@@ -12,8 +12,12 @@ public class MoreAppsTests : GameTest
 		StartAdServer();
 		Start();
 		Assert.True(Display.Tap("MoreAppsButton"));
+		// resumed while the list loads: it is loaded once
+		Host.Pause(true);
+		Host.Pause(false);
 		Assert.Contains("Cargando...", Screen);
 		Host.Run(2f);
+		Assert.Equal(2, GameObject.Find(Grid).transform.childCount);
 		string screen = Screen;
 		Assert.DoesNotContain("Cargando...", screen);
 		Assert.Contains("1[7000]  <sopa.png>  Sopa de Letras  Encuentra las palabras escondidas.\nCientos de tableros.", screen);
