@@ -84,7 +84,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 	/// </summary>
 	void InitializeClues(){
 
-		MyPlayerPrefsManager.saveCoinToWin(50);
+		MyPlayerPrefsManager.saveCoinToWin(MyGameConstants.COIN_SOLVE_LEVEL);
 		QuestionManager.cluesStatesArray[0] = 1; // add one free Clue
 		for (int i = 0; i < 5; i++) {
 			// if already unlocked
@@ -93,7 +93,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 				CluesButtons [i].GetComponent<UIButton> ().isEnabled = false;
 				CluesLabels [i].text = QuestionManager.cluesArray [i];
 
-				MyPlayerPrefsManager.saveCoinToWin(MyPlayerPrefsManager.loadCoinToWin() - 5);
+				MyPlayerPrefsManager.saveCoinToWin(MyPlayerPrefsManager.loadCoinToWin() - MyGameConstants.COIN_MINUS_PER_CLUE);
 			}
 			else{
 			// if still locked
@@ -111,13 +111,13 @@ public class MyPlayScreenManager : MonoBehaviour {
 		receivedGO.GetComponent<UIButton> ().isEnabled = false;
 		// Opening a clue lowers the reward for this level, not the player's coin balance, and the
 		// opened state is saved.
-		MyPlayerPrefsManager.saveCoinToWin (MyPlayerPrefsManager.loadCoinToWin () - 5);
+		MyPlayerPrefsManager.saveCoinToWin (MyPlayerPrefsManager.loadCoinToWin () - MyGameConstants.COIN_MINUS_PER_CLUE);
 		QuestionManager.saveCluesState (CluesActivations);
 	}
 
 	private void CluesButtons2OnClick(GameObject receivedGO){
 		GameObject.Find ("SoundManager").GetComponent<MySoundManager> ().PlaySoundClick ();
-		MyPlayerPrefsManager.saveCoinToWin (MyPlayerPrefsManager.loadCoinToWin () - 5); 
+		MyPlayerPrefsManager.saveCoinToWin (MyPlayerPrefsManager.loadCoinToWin () - MyGameConstants.COIN_MINUS_PER_CLUE); 
 		CluesActivations [1] = true;
 		CluesLabels [1].text = QuestionManager.cluesArray [1]; 
 		receivedGO.GetComponent<UIButton> ().isEnabled = false;
@@ -126,7 +126,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 
 	private void CluesButtons3OnClick(GameObject receivedGO){
 		GameObject.Find ("SoundManager").GetComponent<MySoundManager> ().PlaySoundClick ();
-		MyPlayerPrefsManager.saveCoinToWin (MyPlayerPrefsManager.loadCoinToWin () - 5); 
+		MyPlayerPrefsManager.saveCoinToWin (MyPlayerPrefsManager.loadCoinToWin () - MyGameConstants.COIN_MINUS_PER_CLUE); 
 		CluesActivations [2] = true;
 		CluesLabels [2].text = QuestionManager.cluesArray [2]; 
 		receivedGO.GetComponent<UIButton> ().isEnabled = false;
@@ -135,7 +135,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 
 	private void CluesButtons4OnClick(GameObject receivedGO){
 		GameObject.Find ("SoundManager").GetComponent<MySoundManager> ().PlaySoundClick ();
-		MyPlayerPrefsManager.saveCoinToWin (MyPlayerPrefsManager.loadCoinToWin () - 5); 
+		MyPlayerPrefsManager.saveCoinToWin (MyPlayerPrefsManager.loadCoinToWin () - MyGameConstants.COIN_MINUS_PER_CLUE); 
 		CluesActivations [3] = true;
 		CluesLabels [3].text = QuestionManager.cluesArray [3]; 
 		receivedGO.GetComponent<UIButton> ().isEnabled = false;
@@ -144,7 +144,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 
 	private void CluesButtons5OnClick(GameObject receivedGO){
 		GameObject.Find ("SoundManager").GetComponent<MySoundManager> ().PlaySoundClick ();
-		MyPlayerPrefsManager.saveCoinToWin (MyPlayerPrefsManager.loadCoinToWin () - 5); 
+		MyPlayerPrefsManager.saveCoinToWin (MyPlayerPrefsManager.loadCoinToWin () - MyGameConstants.COIN_MINUS_PER_CLUE); 
 		CluesActivations [4] = true;
 		CluesLabels [4].text = QuestionManager.cluesArray [4]; 
 		receivedGO.GetComponent<UIButton> ().isEnabled = false;
@@ -239,11 +239,11 @@ public class MyPlayScreenManager : MonoBehaviour {
 
 						// The tile id is "2000+index", so subtracting 2000 gives its index into
 						// the option arrays.
-						int indexInMatrix = int.Parse(component.id) - 2000;
+						int indexInMatrix = int.Parse(component.id) - MyGameConstants.PREFIX_OPTION_ID;
 						QuestionManager.options_answer_ids[indexInMatrix] = -1;
 						QuestionManager.options_states[indexInMatrix] = MyOptionStatesEnum.NONSELECTED;
 
-						component.destinationWhenMove = ((indexInMatrix) + 3000).ToString();
+						component.destinationWhenMove = (indexInMatrix + MyGameConstants.PREFIX_OPTION_BACK_ID).ToString();
 						component.state = MyOptionStatesEnum.NONSELECTED;
 						component.Move(moveSpeed);
 						GameObject.Find ("SoundManager").GetComponent<MySoundManager> ().PlaySoundLetterRemove();
@@ -258,13 +258,13 @@ public class MyPlayScreenManager : MonoBehaviour {
 						QuestionManager.optionsInAnswer_IDs[i] = int.Parse(component.id);
 						QuestionManager.optionsInAnswer_Texts[i] = component.text;
 
-						int indexInMatrix = int.Parse(component.id) - 2000;
+						int indexInMatrix = int.Parse(component.id) - MyGameConstants.PREFIX_OPTION_ID;
 						// options_answer_ids stores the slot as 1000+i, the same as the slot's
 						// GameObject name.
-						QuestionManager.options_answer_ids[indexInMatrix] = 1000 + i;
+						QuestionManager.options_answer_ids[indexInMatrix] = MyGameConstants.PREFIX_ANSWER_ID + i;
 						QuestionManager.options_states[indexInMatrix] = MyOptionStatesEnum.SELECTED;
 
-						component.destinationWhenMove = (1000 + i).ToString();
+						component.destinationWhenMove = (MyGameConstants.PREFIX_ANSWER_ID + i).ToString();
 						component.state = MyOptionStatesEnum.SELECTED;
 						component.Move(moveSpeed);
 						GameObject.Find ("SoundManager").GetComponent<MySoundManager> ().PlaySoundLetterAdd();
@@ -315,9 +315,9 @@ public class MyPlayScreenManager : MonoBehaviour {
 		for (int i = 0; i < NumberOfOptions; i++) {
 			
 			if(i < QuestionManager.optionsLength){
-				OptionBacks[i].name = (3000 + i).ToString();
+				OptionBacks[i].name = (MyGameConstants.PREFIX_OPTION_BACK_ID + i).ToString();
 				TweenScale.Begin(OptionBacks[i], 0f, new Vector3(1f,1f,1f));
-				OptionButtons[i].name = (2000 + i).ToString();
+				OptionButtons[i].name = (MyGameConstants.PREFIX_OPTION_ID + i).ToString();
 				// Snaps each tile onto its back slot at once, before any restored move.
 				TweenTransform.Begin(OptionButtons[i], 0f, OptionBacks[i].transform);
 
@@ -360,8 +360,8 @@ public class MyPlayScreenManager : MonoBehaviour {
 					optionButton.destinationWhenMove = QuestionManager.options_answer_ids[i].ToString();
 					optionButton.Move(moveSpeed/2f);
 					yield return new WaitForSeconds(moveSpeed / (3f) + plusAlfaWaitTime);
-					QuestionManager.optionsInAnswer_IDs[QuestionManager.options_answer_ids[i] - 1000] = int.Parse(optionButton.name);
-					QuestionManager.optionsInAnswer_Texts[QuestionManager.options_answer_ids[i] - 1000] = optionButton.text;
+					QuestionManager.optionsInAnswer_IDs[QuestionManager.options_answer_ids[i] - MyGameConstants.PREFIX_ANSWER_ID] = int.Parse(optionButton.name);
+					QuestionManager.optionsInAnswer_Texts[QuestionManager.options_answer_ids[i] - MyGameConstants.PREFIX_ANSWER_ID] = optionButton.text;
 					continue;
 				case MyOptionStatesEnum.HINT_REMOVE_LETTER:
 					optionButton.state = MyOptionStatesEnum.HINT_REMOVE_LETTER;
@@ -444,7 +444,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 					// start of the new line.
 					if(newLine){
 						GameObject newButton = NGUITools.AddChild (tableAnswer, btn_answer_back);
-						newButton.name = (id_temp + 1000).ToString();
+						newButton.name = (id_temp + MyGameConstants.PREFIX_ANSWER_ID).ToString();
 						newButton.transform.localScale = answerButtonSpaceAtEndOfLineScale;
 						newButton.SetActive(false);
 						id_temp ++;
@@ -452,7 +452,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 					}else{
 						GameObject newButton = NGUITools.AddChild (tableAnswer, btn_answer_back);
 						newButton.transform.localScale = answerButtonSpaceScale;
-						newButton.name = (id_temp + 1000).ToString();
+						newButton.name = (id_temp + MyGameConstants.PREFIX_ANSWER_ID).ToString();
 						newButton.SetActive(false);
 						id_temp ++;
 					}
@@ -468,7 +468,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 					}
 
 					GameObject newButton = NGUITools.AddChild (tableAnswer, btn_answer_back);
-					newButton.name = (id_temp + 1000).ToString();
+					newButton.name = (id_temp + MyGameConstants.PREFIX_ANSWER_ID).ToString();
 					newButton.transform.localScale = answerButtonScale;
 
 					id_temp ++;
@@ -485,14 +485,14 @@ public class MyPlayScreenManager : MonoBehaviour {
 				if(addSpace){
 					if(newLine){
 						GameObject newButton = NGUITools.AddChild (tableAnswer, btn_answer_back);
-						newButton.name = (id_temp + 1000).ToString();
+						newButton.name = (id_temp + MyGameConstants.PREFIX_ANSWER_ID).ToString();
 						newButton.transform.localScale = answerButtonSpaceAtEndOfLineScale;
 						newButton.SetActive(false);
 						id_temp ++;
 						newLine=false;
 					}else{
 						GameObject newButton = NGUITools.AddChild (tableAnswer, btn_answer_back);
-						newButton.name = (id_temp + 1000).ToString();
+						newButton.name = (id_temp + MyGameConstants.PREFIX_ANSWER_ID).ToString();
 						newButton.transform.localScale = answerButtonSpaceScale;
 						newButton.SetActive(false);
 						id_temp ++;
@@ -501,7 +501,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 
 				for(int j = 0; j < numberOfLettersOfWord; j++){
 					GameObject newButton = NGUITools.AddChild (tableAnswer, btn_answer_back);
-					newButton.name = (id_temp + 1000).ToString();
+					newButton.name = (id_temp + MyGameConstants.PREFIX_ANSWER_ID).ToString();
 					newButton.transform.localScale = answerButtonScale;
 					id_temp ++;
 				}
@@ -545,7 +545,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 
 		int currentPlayerCoin = MyPlayerPrefsManager.loadCoin();
 
-		if(currentPlayerCoin < 200){
+		if(currentPlayerCoin < MyGameConstants.COIN_HINT_SHOW_LETTER){
 			MyMessageDialogBoxManager messageDialogBoxManager = MessageDialogBox.GetComponent<MyMessageDialogBoxManager>();
 			messageDialogBoxManager.MessageText = Localization.Get("NoCoin");
 			
@@ -553,7 +553,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 			GameObject.Find("GameManager").GetComponent<MyScreensLoader>().OpenDialogBox(MyScreensEnum.MessageDialogBox);
 		}else{
 			if(executeHintShowLetter_start()){
-				MyPlayerPrefsManager.saveCoin(currentPlayerCoin - 200);
+				MyPlayerPrefsManager.saveCoin(currentPlayerCoin - MyGameConstants.COIN_HINT_SHOW_LETTER);
 				RefreshCoinText();
 				QuestionManager.saveOptionsState();
 				// A revealed letter can complete the answer, so it is checked right away.
@@ -598,37 +598,37 @@ public class MyPlayScreenManager : MonoBehaviour {
 			if(QuestionManager.options_texts[i].Equals(stringToLookFor)){
 				if(QuestionManager.options_states[i] == MyOptionStatesEnum.NONSELECTED){
 					
-					GameObject temp = GameObject.Find(pathOptions+"/"+(2000 + i));
+					GameObject temp = GameObject.Find(pathOptions+"/"+(MyGameConstants.PREFIX_OPTION_ID + i));
 					MyOptionButton tempOptionsButton = temp.GetComponentInChildren<MyOptionButton>();				
 					QuestionManager.optionsInAnswer_IDs[indexEmptyAnswerSubstring] = int.Parse(tempOptionsButton.id);
 					QuestionManager.optionsInAnswer_Texts[indexEmptyAnswerSubstring] = tempOptionsButton.text;
 					QuestionManager.options_states[i] = MyOptionStatesEnum.HINT_SHOW_LETTER;
-					QuestionManager.options_answer_ids[i] = 1000 + indexEmptyAnswerSubstring;
+					QuestionManager.options_answer_ids[i] = MyGameConstants.PREFIX_ANSWER_ID + indexEmptyAnswerSubstring;
 					// destinationWhenMove is the ID of optionsInAnswer
-					tempOptionsButton.destinationWhenMove = (1000 + indexEmptyAnswerSubstring).ToString();
+					tempOptionsButton.destinationWhenMove = (MyGameConstants.PREFIX_ANSWER_ID + indexEmptyAnswerSubstring).ToString();
 					tempOptionsButton.Move(moveSpeed/1f );
 					tempOptionsButton.state = MyOptionStatesEnum.HINT_SHOW_LETTER;
 					success = true;
 					break;
 				}else if(QuestionManager.options_states[i] == MyOptionStatesEnum.SELECTED){
 
-					GameObject tempOption = GameObject.Find(pathOptions+"/"+(2000 + i));
+					GameObject tempOption = GameObject.Find(pathOptions+"/"+(MyGameConstants.PREFIX_OPTION_ID + i));
 					MyOptionButton tempOptionsButton = tempOption.GetComponentInChildren<MyOptionButton>();
 
 					// A selected tile's destinationWhenMove still holds its current slot name, so
 					// subtracting 1000 gives the slot to clear.
-					int temp2 = int.Parse(tempOptionsButton.destinationWhenMove) - 1000;
+					int temp2 = int.Parse(tempOptionsButton.destinationWhenMove) - MyGameConstants.PREFIX_ANSWER_ID;
 					QuestionManager.optionsInAnswer_IDs[temp2] = -1;
 					QuestionManager.optionsInAnswer_Texts[temp2] = string.Empty;
 					QuestionManager.options_states[i] = MyOptionStatesEnum.HINT_SHOW_LETTER;
 					
-					QuestionManager.options_answer_ids[i] = 1000 + indexEmptyAnswerSubstring;
+					QuestionManager.options_answer_ids[i] = MyGameConstants.PREFIX_ANSWER_ID + indexEmptyAnswerSubstring;
 					
 					QuestionManager.optionsInAnswer_IDs[indexEmptyAnswerSubstring] = int.Parse(tempOptionsButton.id);
 					QuestionManager.optionsInAnswer_Texts[indexEmptyAnswerSubstring] = tempOptionsButton.text;
 					
 					tempOptionsButton.state = MyOptionStatesEnum.HINT_SHOW_LETTER;
-					tempOptionsButton.destinationWhenMove = (1000 + indexEmptyAnswerSubstring).ToString();
+					tempOptionsButton.destinationWhenMove = (MyGameConstants.PREFIX_ANSWER_ID + indexEmptyAnswerSubstring).ToString();
 					
 					tempOptionsButton.Move(moveSpeed/1f);
 
@@ -656,7 +656,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 
 		int currentPlayerCoin = MyPlayerPrefsManager.loadCoin();
 
-		if(currentPlayerCoin < 50){
+		if(currentPlayerCoin < MyGameConstants.COIN_HINT_REMOVE_LETTER){
 
 			MyMessageDialogBoxManager messageDialogBoxManager = MessageDialogBox.GetComponent<MyMessageDialogBoxManager>();
 			messageDialogBoxManager.MessageText = Localization.Get("NoCoin");
@@ -665,7 +665,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 			GameObject.Find("GameManager").GetComponent<MyScreensLoader>().OpenDialogBox(MyScreensEnum.MessageDialogBox);
 		}else{
 			if(executeHintRemoveLetter_start()){
-				MyPlayerPrefsManager.saveCoin(currentPlayerCoin - 50);
+				MyPlayerPrefsManager.saveCoin(currentPlayerCoin - MyGameConstants.COIN_HINT_REMOVE_LETTER);
 				RefreshCoinText();
 				QuestionManager.saveOptionsState();
 			}else{
@@ -701,7 +701,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 					GameObject.Find ("SoundManager").GetComponent<MySoundManager> ().PlaySoundRemoveLetterHint ();
 					// A selected wrong tile first gives back its answer slot.
 					if(QuestionManager.options_states[i] == MyOptionStatesEnum.SELECTED){
-						int temp = QuestionManager.options_answer_ids[i] - 1000;
+						int temp = QuestionManager.options_answer_ids[i] - MyGameConstants.PREFIX_ANSWER_ID;
 						QuestionManager.optionsInAnswer_IDs[temp] = -1;
 						QuestionManager.optionsInAnswer_Texts[temp] = string.Empty;
 					}
@@ -709,7 +709,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 					QuestionManager.options_states[i] = MyOptionStatesEnum.HINT_REMOVE_LETTER;
 					QuestionManager.options_answer_ids[i] = -1;
 					
-					GameObject temp2 = GameObject.Find(pathOptions+"/"+(2000 + i));
+					GameObject temp2 = GameObject.Find(pathOptions+"/"+(MyGameConstants.PREFIX_OPTION_ID + i));
 					MyOptionButton tempOptionsButton = temp2.GetComponentInChildren<MyOptionButton>();
 					tempOptionsButton.state = MyOptionStatesEnum.HINT_REMOVE_LETTER;
 
@@ -734,7 +734,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 
 		int currentPlayerCoin = MyPlayerPrefsManager.loadCoin();
 		
-		if(currentPlayerCoin < 300){
+		if(currentPlayerCoin < MyGameConstants.COIN_HINT_SOLVE_QUESTION){
 			MyMessageDialogBoxManager messageDialogBoxManager = MessageDialogBox.GetComponent<MyMessageDialogBoxManager>();
 			messageDialogBoxManager.MessageText = Localization.Get("NoCoin");
 			
@@ -742,7 +742,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 			GameObject.Find("GameManager").GetComponent<MyScreensLoader>().OpenDialogBox(MyScreensEnum.MessageDialogBox);
 		}else{
 			try{
-				MyPlayerPrefsManager.saveCoin(currentPlayerCoin - 300);
+				MyPlayerPrefsManager.saveCoin(currentPlayerCoin - MyGameConstants.COIN_HINT_SOLVE_QUESTION);
 				RefreshCoinText();
 				QuestionManager.saveSolveQuestionHint();
 				StartCoroutine(startExecuteHintSolveQuestion());
@@ -913,7 +913,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 
 		MyHintDialogBoxManager hintDialogBoxManager = HintDialogBox.GetComponent<MyHintDialogBoxManager>();
 		hintDialogBoxManager.TitleText = Localization.Get("HintSolveTitle");
-		hintDialogBoxManager.MessageText = string.Format(Localization.Get("HintSolveMessage"), 300.ToString());
+		hintDialogBoxManager.MessageText = string.Format(Localization.Get("HintSolveMessage"), MyGameConstants.COIN_HINT_SOLVE_QUESTION.ToString());
 		hintDialogBoxManager.HintType = MyHintEnum.HINT_SOLVE_QUESTION;
 		hintDialogBoxManager.dialogBoxDelegate = executeHintSolveQuestion;
 		GameObject.Find("GameManager").GetComponent<MyScreensLoader>().OpenDialogBox(MyScreensEnum.HintDialogBox);
@@ -927,7 +927,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 
 		MyHintDialogBoxManager hintDialogBoxManager = HintDialogBox.GetComponent<MyHintDialogBoxManager>();
 		hintDialogBoxManager.TitleText = Localization.Get("HintShowLetterTitle");
-		hintDialogBoxManager.MessageText = string.Format(Localization.Get("HintShowLetterMessage"), 200.ToString());
+		hintDialogBoxManager.MessageText = string.Format(Localization.Get("HintShowLetterMessage"), MyGameConstants.COIN_HINT_SHOW_LETTER.ToString());
 		hintDialogBoxManager.HintType = MyHintEnum.HINT_SHOW_LETTER;
 		hintDialogBoxManager.dialogBoxDelegate = executeHintShowLetter;
 		GameObject.Find("GameManager").GetComponent<MyScreensLoader>().OpenDialogBox(MyScreensEnum.HintDialogBox);
@@ -941,7 +941,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 
 		MyHintDialogBoxManager hintDialogBoxManager = HintDialogBox.GetComponent<MyHintDialogBoxManager>();
 		hintDialogBoxManager.TitleText = Localization.Get("HintRemoveLetterTitle");
-		hintDialogBoxManager.MessageText = string.Format(Localization.Get("HintRemoveLetterMessage"), 50.ToString());
+		hintDialogBoxManager.MessageText = string.Format(Localization.Get("HintRemoveLetterMessage"), MyGameConstants.COIN_HINT_REMOVE_LETTER.ToString());
 		hintDialogBoxManager.HintType = MyHintEnum.HINT_REMOVE_LETTER;
 		hintDialogBoxManager.dialogBoxDelegate = executeHintRemoveLetter;
 		GameObject.Find("GameManager").GetComponent<MyScreensLoader>().OpenDialogBox(MyScreensEnum.HintDialogBox);

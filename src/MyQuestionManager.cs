@@ -191,7 +191,7 @@ public class MyQuestionManager : MonoBehaviour
 			// verifySelectedAllOptions treats it as filled and verifyAnswer matches it.
 			if (answerInString.Substring(i,1).Equals(" "))
 			{
-				optionsInAnswer_IDs.Add(4000);
+				optionsInAnswer_IDs.Add(MyGameConstants.PREFIX_ANSWER_BLANK_SPACE_ID);
 				optionsInAnswer_Texts.Add(" ");
 			}
 			else
@@ -228,8 +228,8 @@ public class MyQuestionManager : MonoBehaviour
 					// Saved answer IDs for revealed letters are 1000 plus the slot index. The slot
 					// then gets 2000 plus the option index; for example, option 3 placed in slot 2
 					// is stored as 1002 and yields slot ID 2003.
-					optionsInAnswer_IDs[this.options_answer_ids[i]-1000] = 2000 + i;
-					optionsInAnswer_Texts[this.options_answer_ids[i]-1000] = optionsInString.Substring(i,1);
+					optionsInAnswer_IDs[this.options_answer_ids[i]-MyGameConstants.PREFIX_ANSWER_ID] = MyGameConstants.PREFIX_OPTION_ID + i;
+					optionsInAnswer_Texts[this.options_answer_ids[i]-MyGameConstants.PREFIX_ANSWER_ID] = optionsInString.Substring(i,1);
 				}
 			}
 		}
