@@ -79,7 +79,7 @@ public class MyInAppAdManager : MonoBehaviour {
 		GameObject adManagerObj;
 		MyInAppAdButtonManager adManagerVariable;
 		for(int i=0; i<countAdOrder; i++){
-			adManagerObj = NGUITools.AddChild(GridAdOrder, LblAdOrder_Prefab) as GameObject;
+			adManagerObj = NGUITools.AddChild(GridAdOrder, LblAdOrder_Prefab);
 			adManagerObj.name = (MyGameConstants.PREFIX_IP_APP_AD_ID + i).ToString(); // I name GO with a prefix + order number, so I can identify later
 			
 			adManagerVariable = adManagerObj.GetComponent<MyInAppAdButtonManager>();

@@ -359,13 +359,13 @@ public class MyPlayScreenManager : MonoBehaviour {
 					optionButton.state = MyOptionStatesEnum.HINT_SHOW_LETTER;
 					optionButton.destinationWhenMove = QuestionManager.options_answer_ids[i].ToString();
 					optionButton.Move(moveSpeed/2f);
-					yield return new WaitForSeconds(moveSpeed / (3f) + plusAlfaWaitTime);
+					yield return new WaitForSeconds(moveSpeed / 3f + plusAlfaWaitTime);
 					QuestionManager.optionsInAnswer_IDs[QuestionManager.options_answer_ids[i] - MyGameConstants.PREFIX_ANSWER_ID] = int.Parse(optionButton.name);
 					QuestionManager.optionsInAnswer_Texts[QuestionManager.options_answer_ids[i] - MyGameConstants.PREFIX_ANSWER_ID] = optionButton.text;
 					continue;
 				case MyOptionStatesEnum.HINT_REMOVE_LETTER:
 					optionButton.state = MyOptionStatesEnum.HINT_REMOVE_LETTER;
-					yield return new WaitForSeconds(moveSpeed / (3f) + plusAlfaWaitTime);
+					yield return new WaitForSeconds(moveSpeed / 3f + plusAlfaWaitTime);
 					continue;
 				case MyOptionStatesEnum.NONSELECTED:
 					break;
@@ -377,7 +377,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 
 			optionButton.state = MyOptionStatesEnum.NONSELECTED;
 			optionButton.Popup(moveSpeed/3, 0f);
-			yield return new WaitForSeconds(moveSpeed / (3f) + plusAlfaWaitTime);
+			yield return new WaitForSeconds(moveSpeed / 3f + plusAlfaWaitTime);
 		}
 
 		// Clicks are enabled first: VerifyAnswer skips its check while they are blocked, and the
@@ -392,21 +392,21 @@ public class MyPlayScreenManager : MonoBehaviour {
 
 	IEnumerator destroyAnswerFrame(){
 		GameObject grid = GameObject.Find (pathAnswer1);
-		if ((bool)grid) {
+		if (grid) {
 			foreach (Transform children in grid.transform) {
 				Destroy (children.gameObject);
 			}
 		}
 
 		grid = GameObject.Find (pathAnswer2);
-		if ((bool)grid) {
+		if (grid) {
 			foreach (Transform children in grid.transform) {
 				Destroy (children.gameObject);
 			}
 		}
 
 		grid = GameObject.Find (pathAnswer3);
-		if ((bool)grid) {
+		if (grid) {
 			foreach (Transform children in grid.transform) {
 				Destroy (children.gameObject);
 			}
@@ -606,7 +606,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 					QuestionManager.options_answer_ids[i] = MyGameConstants.PREFIX_ANSWER_ID + indexEmptyAnswerSubstring;
 					// destinationWhenMove is the ID of optionsInAnswer
 					tempOptionsButton.destinationWhenMove = (MyGameConstants.PREFIX_ANSWER_ID + indexEmptyAnswerSubstring).ToString();
-					tempOptionsButton.Move(moveSpeed/1f );
+					tempOptionsButton.Move(moveSpeed);
 					tempOptionsButton.state = MyOptionStatesEnum.HINT_SHOW_LETTER;
 					success = true;
 					break;
@@ -630,7 +630,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 					tempOptionsButton.state = MyOptionStatesEnum.HINT_SHOW_LETTER;
 					tempOptionsButton.destinationWhenMove = (MyGameConstants.PREFIX_ANSWER_ID + indexEmptyAnswerSubstring).ToString();
 					
-					tempOptionsButton.Move(moveSpeed/1f);
+					tempOptionsButton.Move(moveSpeed);
 
 					success = true;
 					break;
