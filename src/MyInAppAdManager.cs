@@ -76,23 +76,23 @@ public class MyInAppAdManager : MonoBehaviour {
 		string[] adOrdersSplitted = adString.Split('|');
 		
 		int countAdOrder = adOrdersSplitted.Length/4;
-		GameObject adManagerObj;
-		MyInAppAdButtonManager adManagerVariable;
+		GameObject adButton;
+		MyInAppAdButtonManager adButtonManager;
 		for(int i=0; i<countAdOrder; i++){
-			adManagerObj = NGUITools.AddChild(GridAdOrder, LblAdOrder_Prefab);
-			adManagerObj.name = (MyGameConstants.PREFIX_IP_APP_AD_ID + i).ToString(); // I name GO with a prefix + order number, so I can identify later
+			adButton = NGUITools.AddChild(GridAdOrder, LblAdOrder_Prefab);
+			adButton.name = (MyGameConstants.PREFIX_IP_APP_AD_ID + i).ToString(); // I name GO with a prefix + order number, so I can identify later
 			
-			adManagerVariable = adManagerObj.GetComponent<MyInAppAdButtonManager>();
-			adManagerVariable.appOrder 				= (i+1).ToString();
+			adButtonManager = adButton.GetComponent<MyInAppAdButtonManager>();
+			adButtonManager.appOrder 				= (i+1).ToString();
 			
-			adManagerVariable.appName 				= adOrdersSplitted[4*i];
-			adManagerVariable.appDescription		= adOrdersSplitted[4*i + 1].Replace("<br>","\n");
-			adManagerVariable.appIcon 				= adOrdersSplitted[4*i + 2];
-			adManagerVariable.appURL 				= adOrdersSplitted[4*i + 3];
+			adButtonManager.appName 				= adOrdersSplitted[4*i];
+			adButtonManager.appDescription		= adOrdersSplitted[4*i + 1].Replace("<br>","\n");
+			adButtonManager.appIcon 				= adOrdersSplitted[4*i + 2];
+			adButtonManager.appURL 				= adOrdersSplitted[4*i + 3];
 			
 			
 			
-			UIEventListener.Get(adManagerObj).onClick = AdButtonOnClick;
+			UIEventListener.Get(adButton).onClick = AdButtonOnClick;
 		}
 		GridAdOrder.GetComponent<UIGrid>().Reposition();
 		

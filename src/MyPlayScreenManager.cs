@@ -50,8 +50,8 @@ public class MyPlayScreenManager : MonoBehaviour {
 	private const int NumberOfOptions = 18;
 	private static int numberOfLetterPerLine = 10;
 
-	private float moveSpeed = 0.15f;
-	private float plusAlfaWaitTime = 0.02f;
+	private float moveDuration = 0.15f;
+	private float extraWaitTime = 0.02f;
 
 	private bool clickDisabled;
 
@@ -225,67 +225,67 @@ public class MyPlayScreenManager : MonoBehaviour {
 	/// none is left. Tiles in hint states are neither, so clicking them does nothing.
 	/// </summary>
 	private void optionsOnClick_start(GameObject receivedObj){
-		MyOptionButton component = receivedObj.GetComponentInChildren <MyOptionButton>();
+		MyOptionButton optionButton = receivedObj.GetComponentInChildren <MyOptionButton>();
 
 
-		if(component.isSELECTED()){
+		if(optionButton.isSELECTED()){
 
 				// Only the answer slot holding this tile's id is cleared. -1 and string.Empty mark
 				// a slot as empty.
 				for(int i = 0; i < QuestionManager.answerLength; i++){
-					if(QuestionManager.optionsInAnswer_IDs[i] == int.Parse(component.id)){
+					if(QuestionManager.optionsInAnswer_IDs[i] == int.Parse(optionButton.id)){
 						QuestionManager.optionsInAnswer_IDs[i] = -1;
 						QuestionManager.optionsInAnswer_Texts[i] = string.Empty;
 
 						// The tile id is "2000+index", so subtracting 2000 gives its index into
 						// the option arrays.
-						int indexInMatrix = int.Parse(component.id) - MyGameConstants.PREFIX_OPTION_ID;
+						int indexInMatrix = int.Parse(optionButton.id) - MyGameConstants.PREFIX_OPTION_ID;
 						QuestionManager.options_answer_ids[indexInMatrix] = -1;
 						QuestionManager.options_states[indexInMatrix] = MyOptionStatesEnum.NONSELECTED;
 
-						component.destinationWhenMove = (indexInMatrix + MyGameConstants.PREFIX_OPTION_BACK_ID).ToString();
-						component.state = MyOptionStatesEnum.NONSELECTED;
-						component.Move(moveSpeed);
+						optionButton.destinationWhenMove = (indexInMatrix + MyGameConstants.PREFIX_OPTION_BACK_ID).ToString();
+						optionButton.state = MyOptionStatesEnum.NONSELECTED;
+						optionButton.Move(moveDuration);
 						GameObject.Find ("SoundManager").GetComponent<MySoundManager> ().PlaySoundLetterRemove();
 						return;
 					}
 				}
-		}else if(component.isNONSELECTED()){
+		}else if(optionButton.isNONSELECTED()){
 
 
 				for(int i = 0; i < QuestionManager.answerLength; i++){
 					if(QuestionManager.optionsInAnswer_IDs[i] == -1){
-						QuestionManager.optionsInAnswer_IDs[i] = int.Parse(component.id);
-						QuestionManager.optionsInAnswer_Texts[i] = component.text;
+						QuestionManager.optionsInAnswer_IDs[i] = int.Parse(optionButton.id);
+						QuestionManager.optionsInAnswer_Texts[i] = optionButton.text;
 
-						int indexInMatrix = int.Parse(component.id) - MyGameConstants.PREFIX_OPTION_ID;
+						int indexInMatrix = int.Parse(optionButton.id) - MyGameConstants.PREFIX_OPTION_ID;
 						// options_answer_ids stores the slot as 1000+i, the same as the slot's
 						// GameObject name.
 						QuestionManager.options_answer_ids[indexInMatrix] = MyGameConstants.PREFIX_ANSWER_ID + i;
 						QuestionManager.options_states[indexInMatrix] = MyOptionStatesEnum.SELECTED;
 
-						component.destinationWhenMove = (MyGameConstants.PREFIX_ANSWER_ID + i).ToString();
-						component.state = MyOptionStatesEnum.SELECTED;
-						component.Move(moveSpeed);
+						optionButton.destinationWhenMove = (MyGameConstants.PREFIX_ANSWER_ID + i).ToString();
+						optionButton.state = MyOptionStatesEnum.SELECTED;
+						optionButton.Move(moveDuration);
 						GameObject.Find ("SoundManager").GetComponent<MySoundManager> ().PlaySoundLetterAdd();
 						VerifyAnswer();
 						return;
 					}
 				}
 
-				showIncorrectAnimation(moveSpeed);
+				showIncorrectAnimation(moveDuration);
 		}
 	
 	}
 
 
 
-	private void showIncorrectAnimation(float moveSpeed){
+	private void showIncorrectAnimation(float moveDuration){
 		GameObject.Find ("SoundManager").GetComponent<MySoundManager> ().PlaySoundWrongAnswer();
 
 		for (int i=0; i < QuestionManager.answerLength; i++) {
 			GameObject go = GameObject.Find(pathOptions+"/"+QuestionManager.optionsInAnswer_IDs[i]);
-			StartCoroutine(blink (go, moveSpeed));
+			StartCoroutine(blink (go, moveDuration));
 		
 		}
 
@@ -358,14 +358,14 @@ public class MyPlayScreenManager : MonoBehaviour {
 				case MyOptionStatesEnum.HINT_SHOW_LETTER: 			
 					optionButton.state = MyOptionStatesEnum.HINT_SHOW_LETTER;
 					optionButton.destinationWhenMove = QuestionManager.options_answer_ids[i].ToString();
-					optionButton.Move(moveSpeed/2f);
-					yield return new WaitForSeconds(moveSpeed / 3f + plusAlfaWaitTime);
+					optionButton.Move(moveDuration/2f);
+					yield return new WaitForSeconds(moveDuration / 3f + extraWaitTime);
 					QuestionManager.optionsInAnswer_IDs[QuestionManager.options_answer_ids[i] - MyGameConstants.PREFIX_ANSWER_ID] = int.Parse(optionButton.name);
 					QuestionManager.optionsInAnswer_Texts[QuestionManager.options_answer_ids[i] - MyGameConstants.PREFIX_ANSWER_ID] = optionButton.text;
 					continue;
 				case MyOptionStatesEnum.HINT_REMOVE_LETTER:
 					optionButton.state = MyOptionStatesEnum.HINT_REMOVE_LETTER;
-					yield return new WaitForSeconds(moveSpeed / 3f + plusAlfaWaitTime);
+					yield return new WaitForSeconds(moveDuration / 3f + extraWaitTime);
 					continue;
 				case MyOptionStatesEnum.NONSELECTED:
 					break;
@@ -376,8 +376,8 @@ public class MyPlayScreenManager : MonoBehaviour {
 			}
 
 			optionButton.state = MyOptionStatesEnum.NONSELECTED;
-			optionButton.Popup(moveSpeed/3, 0f);
-			yield return new WaitForSeconds(moveSpeed / 3f + plusAlfaWaitTime);
+			optionButton.Popup(moveDuration/3, 0f);
+			yield return new WaitForSeconds(moveDuration / 3f + extraWaitTime);
 		}
 
 		// Clicks are enabled first: VerifyAnswer skips its check while they are blocked, and the
@@ -576,8 +576,8 @@ public class MyPlayScreenManager : MonoBehaviour {
 				// The slot index doubles as the character index in answerInString, because slots
 				// are created one per character.
 				if(!QuestionManager.optionsInAnswer_Texts[i].Equals(" ") && !QuestionManager.optionsInAnswer_Texts[i].Equals(QuestionManager.answerInString.Substring(i,1))){
-					GameObject goo = GameObject.Find(pathOptions+"/"+QuestionManager.optionsInAnswer_IDs[i]);
-					optionsOnClick_start(goo);
+					GameObject optionObject = GameObject.Find(pathOptions+"/"+QuestionManager.optionsInAnswer_IDs[i]);
+					optionsOnClick_start(optionObject);
 					break;
 				}
 			}
@@ -598,39 +598,39 @@ public class MyPlayScreenManager : MonoBehaviour {
 			if(QuestionManager.options_texts[i].Equals(stringToLookFor)){
 				if(QuestionManager.options_states[i] == MyOptionStatesEnum.NONSELECTED){
 					
-					GameObject temp = GameObject.Find(pathOptions+"/"+(MyGameConstants.PREFIX_OPTION_ID + i));
-					MyOptionButton tempOptionsButton = temp.GetComponentInChildren<MyOptionButton>();				
-					QuestionManager.optionsInAnswer_IDs[indexEmptyAnswerSubstring] = int.Parse(tempOptionsButton.id);
-					QuestionManager.optionsInAnswer_Texts[indexEmptyAnswerSubstring] = tempOptionsButton.text;
+					GameObject optionObject = GameObject.Find(pathOptions+"/"+(MyGameConstants.PREFIX_OPTION_ID + i));
+					MyOptionButton optionButton = optionObject.GetComponentInChildren<MyOptionButton>();				
+					QuestionManager.optionsInAnswer_IDs[indexEmptyAnswerSubstring] = int.Parse(optionButton.id);
+					QuestionManager.optionsInAnswer_Texts[indexEmptyAnswerSubstring] = optionButton.text;
 					QuestionManager.options_states[i] = MyOptionStatesEnum.HINT_SHOW_LETTER;
 					QuestionManager.options_answer_ids[i] = MyGameConstants.PREFIX_ANSWER_ID + indexEmptyAnswerSubstring;
 					// destinationWhenMove is the ID of optionsInAnswer
-					tempOptionsButton.destinationWhenMove = (MyGameConstants.PREFIX_ANSWER_ID + indexEmptyAnswerSubstring).ToString();
-					tempOptionsButton.Move(moveSpeed);
-					tempOptionsButton.state = MyOptionStatesEnum.HINT_SHOW_LETTER;
+					optionButton.destinationWhenMove = (MyGameConstants.PREFIX_ANSWER_ID + indexEmptyAnswerSubstring).ToString();
+					optionButton.Move(moveDuration);
+					optionButton.state = MyOptionStatesEnum.HINT_SHOW_LETTER;
 					success = true;
 					break;
 				}else if(QuestionManager.options_states[i] == MyOptionStatesEnum.SELECTED){
 
-					GameObject tempOption = GameObject.Find(pathOptions+"/"+(MyGameConstants.PREFIX_OPTION_ID + i));
-					MyOptionButton tempOptionsButton = tempOption.GetComponentInChildren<MyOptionButton>();
+					GameObject optionObject = GameObject.Find(pathOptions+"/"+(MyGameConstants.PREFIX_OPTION_ID + i));
+					MyOptionButton optionButton = optionObject.GetComponentInChildren<MyOptionButton>();
 
 					// A selected tile's destinationWhenMove still holds its current slot name, so
 					// subtracting 1000 gives the slot to clear.
-					int temp2 = int.Parse(tempOptionsButton.destinationWhenMove) - MyGameConstants.PREFIX_ANSWER_ID;
-					QuestionManager.optionsInAnswer_IDs[temp2] = -1;
-					QuestionManager.optionsInAnswer_Texts[temp2] = string.Empty;
+					int answerIndex = int.Parse(optionButton.destinationWhenMove) - MyGameConstants.PREFIX_ANSWER_ID;
+					QuestionManager.optionsInAnswer_IDs[answerIndex] = -1;
+					QuestionManager.optionsInAnswer_Texts[answerIndex] = string.Empty;
 					QuestionManager.options_states[i] = MyOptionStatesEnum.HINT_SHOW_LETTER;
 					
 					QuestionManager.options_answer_ids[i] = MyGameConstants.PREFIX_ANSWER_ID + indexEmptyAnswerSubstring;
 					
-					QuestionManager.optionsInAnswer_IDs[indexEmptyAnswerSubstring] = int.Parse(tempOptionsButton.id);
-					QuestionManager.optionsInAnswer_Texts[indexEmptyAnswerSubstring] = tempOptionsButton.text;
+					QuestionManager.optionsInAnswer_IDs[indexEmptyAnswerSubstring] = int.Parse(optionButton.id);
+					QuestionManager.optionsInAnswer_Texts[indexEmptyAnswerSubstring] = optionButton.text;
 					
-					tempOptionsButton.state = MyOptionStatesEnum.HINT_SHOW_LETTER;
-					tempOptionsButton.destinationWhenMove = (MyGameConstants.PREFIX_ANSWER_ID + indexEmptyAnswerSubstring).ToString();
+					optionButton.state = MyOptionStatesEnum.HINT_SHOW_LETTER;
+					optionButton.destinationWhenMove = (MyGameConstants.PREFIX_ANSWER_ID + indexEmptyAnswerSubstring).ToString();
 					
-					tempOptionsButton.Move(moveSpeed);
+					optionButton.Move(moveDuration);
 
 					success = true;
 					break;
@@ -701,17 +701,17 @@ public class MyPlayScreenManager : MonoBehaviour {
 					GameObject.Find ("SoundManager").GetComponent<MySoundManager> ().PlaySoundRemoveLetterHint ();
 					// A selected wrong tile first gives back its answer slot.
 					if(QuestionManager.options_states[i] == MyOptionStatesEnum.SELECTED){
-						int temp = QuestionManager.options_answer_ids[i] - MyGameConstants.PREFIX_ANSWER_ID;
-						QuestionManager.optionsInAnswer_IDs[temp] = -1;
-						QuestionManager.optionsInAnswer_Texts[temp] = string.Empty;
+						int answerIndex = QuestionManager.options_answer_ids[i] - MyGameConstants.PREFIX_ANSWER_ID;
+						QuestionManager.optionsInAnswer_IDs[answerIndex] = -1;
+						QuestionManager.optionsInAnswer_Texts[answerIndex] = string.Empty;
 					}
 					
 					QuestionManager.options_states[i] = MyOptionStatesEnum.HINT_REMOVE_LETTER;
 					QuestionManager.options_answer_ids[i] = -1;
 					
-					GameObject temp2 = GameObject.Find(pathOptions+"/"+(MyGameConstants.PREFIX_OPTION_ID + i));
-					MyOptionButton tempOptionsButton = temp2.GetComponentInChildren<MyOptionButton>();
-					tempOptionsButton.state = MyOptionStatesEnum.HINT_REMOVE_LETTER;
+					GameObject optionObject = GameObject.Find(pathOptions+"/"+(MyGameConstants.PREFIX_OPTION_ID + i));
+					MyOptionButton optionButton = optionObject.GetComponentInChildren<MyOptionButton>();
+					optionButton.state = MyOptionStatesEnum.HINT_REMOVE_LETTER;
 
 					return true;
 				}
@@ -765,11 +765,11 @@ public class MyPlayScreenManager : MonoBehaviour {
 		clickDisabled = true;
 		for(int i=0; i < QuestionManager.answerLength; i++){
 			if(!QuestionManager.optionsInAnswer_Texts[i].Equals(" ") && !QuestionManager.optionsInAnswer_Texts[i].Equals(string.Empty)){
-					GameObject goo = GameObject.Find(pathOptions+"/"+QuestionManager.optionsInAnswer_IDs[i]);
-					if(goo.GetComponent<MyOptionButton>().state == MyOptionStatesEnum.SELECTED){
-						optionsOnClick_start(goo);
+					GameObject optionObject = GameObject.Find(pathOptions+"/"+QuestionManager.optionsInAnswer_IDs[i]);
+					if(optionObject.GetComponent<MyOptionButton>().state == MyOptionStatesEnum.SELECTED){
+						optionsOnClick_start(optionObject);
 						if(i+1 < QuestionManager.answerLength){
-							yield return new WaitForSeconds(moveSpeed + plusAlfaWaitTime);
+							yield return new WaitForSeconds(moveDuration + extraWaitTime);
 						}
 					}	
 			}
@@ -779,7 +779,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 			if(QuestionManager.optionsInAnswer_IDs[i] == -1){
 				executeHintShowLetter_start();
 				if(i+1 < QuestionManager.answerLength)
-				yield return new WaitForSeconds(moveSpeed + plusAlfaWaitTime);
+				yield return new WaitForSeconds(moveDuration + extraWaitTime);
 			}
 		}
 		clickDisabled = false;
@@ -803,7 +803,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 			if(QuestionManager.verifyAnswer()){
 				ShowEndLevelDialogBox();
 			}else{
-				showIncorrectAnimation(moveSpeed);
+				showIncorrectAnimation(moveDuration);
 				
 			}
 			clickDisabled = false;
