@@ -91,10 +91,10 @@ public class MyGameConstants
 	public static string COIN_PACK4_DEFAULT_PRICE 	= "$9.99";
 	public static string COIN_PACK5_DEFAULT_PRICE 	= "$19.99";
 	
-	public static string FILE_QUESTION_NAME 	= "libquest.dll"; //ChangeBehavior
-	public static string FILE_GAMESTATE_NAME 	= "libgamestate.dll"; //ChangeBehavior
-	public static string FILE_HINT_NAME 		= "libhint_v1.dll"; //ChangeBehavior
-	public static string FILE_CLUES_NAME 		= "libclues.dll"; //ChangeBehavior
+	public static string FILE_QUESTION_NAME 	= "libquest.dll";
+	public static string FILE_GAMESTATE_NAME 	= "libgamestate.dll";
+	public static string FILE_HINT_NAME 		= "libhint_v1.dll";
+	public static string FILE_CLUES_NAME 		= "libclues.dll";
 	
 	public static string DB_CONNECTION_STRING_FILE_QUESTION;
 	public static string DB_CONNECTION_STRING_FILE_GAMESTATE;
@@ -114,9 +114,9 @@ public class MyGameConstants
 	public static float FONT_MESSAGE_KOREAN_Y_CHANGE	= 0.07f;
 	public static float FONT_OTHER_KOREAN_Y_CHANGE		= 0.03f;
 	
-	public static string[] AVAILABLE_LANGUAGES = { "English", "Spanish", "Korean", "Portuguese"}; //ChangeBehavior
+	public static string[] AVAILABLE_LANGUAGES = { "English", "Spanish", "Korean", "Portuguese"};
 
-	public static string GetCategoryName(int categoryId){ //ChangeBehavior
+	public static string GetCategoryName(int categoryId){
 		switch(categoryId){
 			case 1:
 				return "Category1";
